@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class MenuScreenjs : MonoBehaviour
+{
+	public int MouseOverMe;
+	
+	public MenuScreenjs()
+	{
+	}
+	
+	public virtual void Start()
+	{
+		float num;
+		Vector3 position = transform.position;
+		num = position.z = 32;
+		Vector3 vector;
+		transform.position = vector = position;
+		StartCoroutine(Animate());
+	}
+	
+	public virtual IEnumerator Animate()
+	{
+		int framecount = 0;
+		while (true)
+		{
+			yield return new WaitForSeconds(0.02f);
+			Vector3 position = transform.position;
+			position.z = position.z - 3;
+			transform.position = position;
+			framecount++;
+			if (framecount == 10)
+			{
+				break;
+			}
+		}
+		Vector3 position2 = transform.position;
+		position2.z = -5.309364f;
+		transform.position = position2;
+	}
+	
+	public virtual void OnMouseOver()
+	{
+        if (MouseOverMe == 0)
+		{
+			Buttonjs buttonjs = null;
+			GameObject[] array = GameObject.FindGameObjectsWithTag("button");
+			int i = 0;
+			GameObject[] array2 = array;
+			for (int l = array2.Length; i < l; i++)
+			{
+				buttonjs = (Buttonjs)array[i].GetComponent("Buttonjs");
+				array[i].renderer.material.mainTexture = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Buttons/", buttonjs.BtnName), "1"), typeof(Texture2D));
+				buttonjs.MouseOverMe = 0;
+			}
+			if (Application.loadedLevel == 2)
+			{
+				((TextMesh)GameObject.Find("Hint").GetComponent(typeof(TextMesh))).text = string.Empty;
+			}
+		}
+		MouseOverMe = 1;
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

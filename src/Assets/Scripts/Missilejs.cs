@@ -1,0 +1,62 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityObject = UnityEngine.Object;
+
+[Serializable]
+public class Missilejs : MonoBehaviour
+{
+    public GameObject Explosion;
+    public AudioClip sndExplosion;
+
+    public Missilejs()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+        this.transform.Translate(Vector3.forward * (float)30 * Time.deltaTime);
+    }
+
+    public virtual void OnTriggerEnter(Collider myTrigger)
+    {
+        GameObject KillObj = myTrigger.gameObject;
+        string Mytag = myTrigger.tag;
+        if (Mytag.Contains("wall") || Mytag.Contains("trap") || Mytag.Contains("bomb") || Mytag.Contains("enemy"))
+        {
+            this.audio.PlayOneShot(this.sndExplosion);
+            Vector3 vectorClone = new Vector3();
+            vectorClone.x = KillObj.transform.position.x;
+            vectorClone.z = KillObj.transform.position.z;
+            vectorClone.y = 2;
+            UnityObject.Destroy(this.gameObject);
+            GameObject exobj = UnityObject.Instantiate(this.Explosion, vectorClone, Quaternion.identity) as GameObject;
+            UnityObject.Destroy(exobj, 2);
+            this.audio.PlayOneShot(this.sndExplosion);
+        }
+        if (Mytag.Contains("movingwall"))
+        {
+            MovingWalljs wallscript = KillObj.GetComponent("MovingWalljs") as MovingWalljs;
+            wallscript.stopmove = 150;
+        }
+        if (Mytag.Contains("movingtrap"))
+        {
+            MovingWalljs trapscript = KillObj.GetComponent("MovingTrap1js") as MovingWalljs;
+            trapscript.stopmove = 150;
+        }
+        if (Mytag.Contains("bomb") || Mytag.Contains("enemy"))
+        {
+            UnityObject.Destroy(KillObj);
+            GS.ShowLifePowerUp++;
+            GS.PlayerScore += 10;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

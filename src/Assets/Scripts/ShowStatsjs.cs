@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ShowStatsjs : MonoBehaviour
+{
+
+	public virtual void Update()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GetKeyjs : MonoBehaviour
+{
+
+    public TextMesh T;
+    public AudioClip sndYes;
+	public AudioClip sndNo;
+
+    public virtual void Start() => T = (TextMesh)this.GetComponent(typeof(TextMesh));
+}
