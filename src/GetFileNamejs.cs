@@ -5,6 +5,8 @@ public class GetFileNamejs : MonoBehaviour
 {
 
     public TextMesh T;
+    public AudioClip sndYes;
+    public AudioClip sndNo;
 
     public virtual void Start()
     {
@@ -20,5 +22,10 @@ public class GetFileNamejs : MonoBehaviour
 
         ((TextMesh)GameObject.Find("FileName").GetComponent(typeof(TextMesh))).text = GS.FileName;
         T = (TextMesh)this.GetComponent(typeof(TextMesh));
+    }
+
+    public virtual void Update()
+    {
+        GS.TypeText(T, audio, sndYes, sndNo);
     }
 }

@@ -9,4 +9,6 @@ public class GetKeyjs : MonoBehaviour
 	public AudioClip sndNo;
 
     public virtual void Start() => T = (TextMesh)this.GetComponent(typeof(TextMesh));
+
+    public virtual void Update() => GS.TypeText(T, audio, sndYes, sndNo);
 }

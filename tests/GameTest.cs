@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -7,17 +6,20 @@ using Xunit;
 
 // Each test starts as a first install would: fresh preferences and data in a temporary folder, then the
 // game's own splash grants the trial and loads GameMenu.
-public abstract class GameTest : IDisposable
+public abstract class GameTest : System.IDisposable
 {
     protected readonly string Folder = Directory.CreateTempSubdirectory("cabby").FullName;
 
     protected GameTest()
     {
-        Host.Reset(Path.Combine(Folder, "user"), Path.Combine(Folder, "data"));
+        Restart();
         Assert.Equal("GameMenu", Splash());
     }
 
     public void Dispose() => Directory.Delete(Folder, true);
+
+    // As when the game is started again: an empty scene, the preferences read anew.
+    protected void Restart() => Host.Reset(Path.Combine(Folder, "user"), Path.Combine(Folder, "data"));
 
     protected static string Splash()
     {
@@ -26,23 +28,7 @@ public abstract class GameTest : IDisposable
         return Application.loadedLevelName;
     }
 
-    // An object with its scripts (and a TextMesh), in the scene.
-    protected static GameObject Make(string name, params Type[] scripts) => new GameObject(name, scripts);
-
-    protected static T Script<T>(string name) where T : Component => (T)GameObject.Find(name).GetComponent(typeof(T));
-
-    protected static string Text(string name) => Script<TextMesh>(name).text;
-
-    protected static GameObject Button(string command, string level = "")
-    {
-        GameObject b = Make("btn" + command, typeof(Buttonjs));
-        var script = (Buttonjs)b.GetComponent(typeof(Buttonjs));
-        script.CmdName = command;
-        script.BtnName = command;
-        script.LevelName = level;
-        script.Txt = Host.Prefab("Txt", typeof(TextMesh));
-        return b;
-    }
+    protected static string Text(string name) => LevelScene.Script<TextMesh>(GameObject.Find(name)).text;
 
     protected static void Click(GameObject g)
     {

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -9,7 +8,7 @@ public class SplashTests : GameTest
     {
         Assert.Equal(1800, GS.GetRemTime());
         SpendTrial();
-        Host.Reset(Path.Combine(Folder, "user"), Path.Combine(Folder, "data"));
+        Restart();
         Assert.Equal("GameWon", Splash());
     }
 }

@@ -23,6 +23,11 @@ public class GetPlayerNamejs : MonoBehaviour
 		T = (TextMesh)GetComponent(typeof(TextMesh));
 	}
 	
+	public virtual void Update()
+	{
+		GS.TypeText(T, audio, sndYes, sndNo);
+	}
+	
 	public virtual void Main()
 	{
 	}
