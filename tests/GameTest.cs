@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -6,7 +7,7 @@ using Xunit;
 
 // Each test starts as a first install would: fresh preferences and data in a temporary folder, then the
 // game's own splash grants the trial and loads GameMenu.
-public abstract class GameTest : System.IDisposable
+public abstract class GameTest : IDisposable
 {
     protected readonly string Folder = Directory.CreateTempSubdirectory("cabby").FullName;
 
@@ -42,4 +43,29 @@ public abstract class GameTest : System.IDisposable
         GS.DemoTime = GS.GetRemTime();
         GS.UpdateDemoTime();
     }
+
+    protected Playerjs player;
+
+    protected void StartLevel(string difficulty = "easy1", string mode = "freeplay", int level = 1)
+    {
+        Click(LevelScene.Button(difficulty));
+        GS.CurrentLevel = level;
+        GS.SetLevelTarget();
+        Click(LevelScene.Button(mode, "Level"));
+        player = LevelScene.Build();
+        Host.Frame();
+        Click(GameObject.Find("btnPlay"));
+    }
+
+    protected void Touch(GameObject g) => player.gameObject.SendMessage("OnTriggerEnter", g.collider);
+
+    protected GameObject PickUp()
+    {
+        Touch(GameObject.FindGameObjectsWithTag("customer")[0]);
+        Host.Frame();
+        return GameObject.FindGameObjectsWithTag("custdest")[0];
+    }
+
+    protected static string[] Speech() => Array.ConvertAll(Array.FindAll(GameObject.FindGameObjectsWithTag("Untagged"), g => g.name == "SpeechText"),
+        g => g.renderer.material.mainTexture.name);
 }

@@ -5,29 +5,6 @@ using static LevelScene;
 
 public class LevelTests : GameTest
 {
-    Playerjs player;
-
-    void StartLevel(string difficulty = "easy1", string mode = "freeplay")
-    {
-        Click(Button(difficulty));
-        Click(Button(mode, "Level"));
-        player = Build();
-        Host.Frame();
-        Click(GameObject.Find("btnPlay"));
-    }
-
-    void Touch(GameObject g) => player.gameObject.SendMessage("OnTriggerEnter", g.collider);
-
-    GameObject PickUp()
-    {
-        Touch(GameObject.FindGameObjectsWithTag("customer")[0]);
-        Host.Frame();
-        return GameObject.FindGameObjectsWithTag("custdest")[0];
-    }
-
-    static string[] Speech() => Array.ConvertAll(Array.FindAll(GameObject.FindGameObjectsWithTag("Untagged"), g => g.name == "SpeechText"),
-        g => g.renderer.material.mainTexture.name);
-
     [Fact]
     public void TheCabbyTurnsToTheCursorAndDrivesWhileTheButtonIsHeld()
     {

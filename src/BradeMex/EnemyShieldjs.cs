@@ -9,6 +9,7 @@ public class EnemyShieldjs : MonoBehaviour
 {
 	public virtual void  Start ()
 	{
+		StartCoroutine(Animate());
 	}
 	
 	public virtual void  Update ()

@@ -45,7 +45,7 @@ public class Missilejs : MonoBehaviour
         }
         if (Mytag.Contains("movingtrap"))
         {
-            MovingWalljs trapscript = KillObj.GetComponent("MovingTrap1js") as MovingWalljs;
+            MovingTrap1js trapscript = KillObj.GetComponent("MovingTrap1js") as MovingTrap1js;
             trapscript.stopmove = 150;
         }
         if (Mytag.Contains("bomb") || Mytag.Contains("enemy"))

@@ -8,6 +8,7 @@ public class Shieldjs : MonoBehaviour {
 	public Shieldjs() {
 	}
 	public virtual void Start() {
+		this.StartCoroutine(this.Animate());
 	}
 	public virtual void Update() {
 		this.transform.RotateAroundLocal(Vector3.up, 0.1f);
