@@ -13,10 +13,10 @@ public class FileMarkerjs : MonoBehaviour {
 	public int maxindex = 0;
 	public virtual void Start (  ) {
 		var loadpath = Application.dataPath;
-		if ( !loadpath.EndsWith("\\") ) {
-			loadpath = ((string)Boo.Lang.Runtime.RuntimeServices.op_Addition(loadpath, "\\"));
+		if ( !loadpath.EndsWith(System.IO.Path.DirectorySeparatorChar) ) {
+			loadpath = ((string)Boo.Lang.Runtime.RuntimeServices.op_Addition(loadpath, System.IO.Path.DirectorySeparatorChar));
 		}
-		loadpath = ((string)Boo.Lang.Runtime.RuntimeServices.op_Addition(loadpath, "savegames\\"));
+		loadpath = ((string)Boo.Lang.Runtime.RuntimeServices.op_Addition(loadpath, "savegames" + System.IO.Path.DirectorySeparatorChar));
 		if ( !Directory.Exists ( loadpath ) ) {
 			Directory.CreateDirectory ( loadpath );
 		}

@@ -17,11 +17,11 @@ public class HighScorejs : MonoBehaviour
 		int[] points = new int[10];
 		string[] names = new string[10];
 		string text = Application.dataPath;
-		if (!text.EndsWith("\\"))
+		if (!text.EndsWith(Path.DirectorySeparatorChar))
 		{
-			text = RuntimeServices.op_Addition(text, "\\");
+			text = RuntimeServices.op_Addition(text, Path.DirectorySeparatorChar);
 		}
-		text = RuntimeServices.op_Addition(text, "savegames\\");
+		text = RuntimeServices.op_Addition(text, "savegames" + Path.DirectorySeparatorChar);
 		if (!Directory.Exists(text))
 		{
 			Directory.CreateDirectory(text);

@@ -296,9 +296,9 @@ else {
 string filepath ;
 filepath = null;
 filepath = UnityEngine.Application.dataPath;
-if ( filepath.EndsWith ( @"\") == false) {filepath = filepath + @"\";
+if ( filepath.EndsWith ( System.IO.Path.DirectorySeparatorChar) == false) {filepath = filepath + System.IO.Path.DirectorySeparatorChar;
 }
-filepath = filepath + @"savegames\";
+filepath = filepath + "savegames" + System.IO.Path.DirectorySeparatorChar;
 if ( System.IO.Directory.Exists ( filepath ) == false) {System.IO.Directory.CreateDirectory ( filepath );
 }
 System.IO.StreamWriter swOutputFile ;
@@ -349,9 +349,9 @@ else {
 string filepath ;
 filepath = null;
 filepath = UnityEngine.Application.dataPath;
-if ( filepath.EndsWith ( @"\") == false) {filepath = filepath + @"\";
+if ( filepath.EndsWith ( System.IO.Path.DirectorySeparatorChar) == false) {filepath = filepath + System.IO.Path.DirectorySeparatorChar;
 }
-filepath = filepath + @"savegames\";
+filepath = filepath + "savegames" + System.IO.Path.DirectorySeparatorChar;
 if ( System.IO.Directory.Exists ( filepath ) == false) {System.IO.Directory.CreateDirectory ( filepath );
 }
 System.IO.StreamReader swInputFile ;
@@ -432,9 +432,9 @@ playernames = new string[10];
 string filepath ;
 filepath = null;
 filepath = UnityEngine.Application.dataPath;
-if ( filepath.EndsWith ( @"\") == false) {filepath = filepath + @"\";
+if ( filepath.EndsWith ( System.IO.Path.DirectorySeparatorChar) == false) {filepath = filepath + System.IO.Path.DirectorySeparatorChar;
 }
-filepath = filepath + @"savegames\";
+filepath = filepath + "savegames" + System.IO.Path.DirectorySeparatorChar;
 if ( System.IO.Directory.Exists ( filepath ) == false) {System.IO.Directory.CreateDirectory ( filepath );
 }
 System.IO.StreamReader swInputFile ;
