@@ -27,14 +27,22 @@ public static class LevelScene
         return b;
     }
 
-    public static Playerjs Build()
+    // What the Level scene and the bonus levels share: the cursor, the sounds, the water, the money and the pause menu.
+    public static void Common()
     {
         foreach (string name in new[] { "Cursor", "Brake", "StartEngine", "NoStart", "Booster", "EnemyHit", "Shoot", "DryFire", "Water", "TopScene", "MenuScreen", "TipBox" })
             Make(name);
-        foreach (string name in new[] { "TargetGoal", "LevelTargetMsg", "TargetCount" })
-            Make(name, typeof(TextMesh));
         Make("MoneyGUI", typeof(TextMesh), typeof(MoneyGUIjs));
         Make("SoundPlayer", typeof(SoundPlayerjs));
+        Button("play").name = "btnPlay";
+        Button("quit", "GameMenu").name = "btnQuit";
+    }
+
+    public static Playerjs Build()
+    {
+        Common();
+        foreach (string name in new[] { "TargetGoal", "LevelTargetMsg", "TargetCount" })
+            Make(name, typeof(TextMesh));
         Make("FuelIndicator", typeof(FuelIndicatorjs));
         Make("RepairIndicator", typeof(RepairIndicatorjs));
         for (int i = 1; i <= 4; i++)
@@ -42,8 +50,6 @@ public static class LevelScene
             Make("Building" + i, typeof(Buildingjs)).tag = "building";
             Make("Seat" + i, typeof(Seatjs));
         }
-        Button("play").name = "btnPlay";
-        Button("quit", "GameMenu").name = "btnQuit";
         Button("track").name = "btnTrack";
 
         GameObject speech = Prefab("SpeechText", "Untagged", typeof(SpeechTextjs));
