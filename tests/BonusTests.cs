@@ -105,9 +105,14 @@ public class BonusTests : GameTest
         Assert.NotNull(GameObject.Find("MoneyFading"));
         Assert.InRange(bubble.transform.position.x, -30, 28);
         Assert.InRange(bubble.transform.position.z, -20, 4.6f);
-        Vector3 was = bubble.transform.position;
-        Host.Run(0.2f);
-        Assert.NotEqual(was, bubble.transform.position);
+        int moves = 0;
+        for (int frame = 0; frame < 10; frame++)
+        {
+            Vector3 was = bubble.transform.position;
+            Host.Frame();
+            moves += was.Equals(bubble.transform.position) ? 0 : 1;
+        }
+        Assert.True(moves > 0);
         TimeUpLoadsLevelWon(30 - 1);
     }
 
