@@ -12,9 +12,6 @@ namespace UnityEngine
         public string name = "";
         internal bool destroyed;
 
-        public static Object Instantiate(Object original) =>
-            original is GameObject g ? Instantiate(original, g.transform.position, g.transform.rotation) : Instantiate(original, Vector3.zero, Quaternion.identity);
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             if (original is null) throw new ArgumentException("The Object you want to instantiate is null.");

@@ -188,7 +188,7 @@ namespace UnityEngine
         public static float timeScale = 1;
     }
 
-    public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow }
+    public enum KeyCode { None, Tab, Escape, Space, UpArrow, DownArrow }
 
     public static class Input
     {
@@ -220,8 +220,11 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) =>
+        public static void Log(object message)
+        {
+            Directory.CreateDirectory(Host.UserFolder);
             File.AppendAllText(Path.Combine(Host.UserFolder, "Player.log"), message + Environment.NewLine);
+        }
     }
 
     public static class Application
@@ -277,7 +280,6 @@ namespace UnityEngine
         public static int GetInt(string key, int defaultValue = 0) =>
             Values.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
         public static void SetInt(string key, int value) => Set(key, value.ToString());
-        public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out string v) ? v : defaultValue;
         public static void SetString(string key, string value) => Set(key, value);
     }
 

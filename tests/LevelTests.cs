@@ -148,11 +148,11 @@ public class LevelTests : GameTest
         (enemy.tag, bomb.tag, wall.tag, trap.tag) = ("enemy", "bomb", "staticwall", "pstatictrap1");
         int money = GS.PlayerMoney, tries = GS.Tries;
         foreach (GameObject prefab in new[] { player.PowerupMoney, player.PowerupTime, player.PowerupLife, player.PowerupKill })
-            Touch((GameObject)UnityEngine.Object.Instantiate(prefab));
+            Touch((GameObject)UnityEngine.Object.Instantiate(prefab, Vector3.zero, Quaternion.identity));
         Host.Frame();
         Assert.Equal((money + 5, tries + 1, GS.TimeMax / 2), (GS.PlayerMoney, GS.Tries, GS.TimeCurrent));
         Assert.True(enemy == null && bomb == null && wall != null);
-        Touch((GameObject)UnityEngine.Object.Instantiate(player.PowerupHammer));
+        Touch((GameObject)UnityEngine.Object.Instantiate(player.PowerupHammer, Vector3.zero, Quaternion.identity));
         Host.Frame();
         Assert.True(wall == null && trap == null);
         Assert.Empty(GameObject.FindGameObjectsWithTag("hammer"));
