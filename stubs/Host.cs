@@ -45,7 +45,7 @@ namespace UnityEngine
             scene.Add(g);
         }
 
-        internal static List<GameObject> Live() => scene.FindAll(g => !g.destroyed);
+        internal static List<GameObject> Live() => new List<GameObject>(scene);
 
         // Runs one frame: Start for new scripts, FixedUpdate and Update, due coroutines, then due destroys.
         // Returns false once a LoadLevel has ended the scene.
@@ -55,13 +55,16 @@ namespace UnityEngine
             Time.time += deltaTime;
             List<MonoBehaviour> scripts = Scripts();
             foreach (MonoBehaviour s in scripts)
-                if (!s.started && !s.gameObject.destroyed)
+                if (!s.started)
                 {
                     s.started = true;
                     if (Call(s, "Start") is IEnumerator e) StartCoroutine(s, e);
                 }
             foreach (MonoBehaviour s in scripts)
-                if (!s.gameObject.destroyed) { Call(s, "FixedUpdate"); Call(s, "Update"); }
+            {
+                Call(s, "FixedUpdate");
+                Call(s, "Update");
+            }
             foreach (Coroutine c in coroutines.ToArray())
                 if (!c.done && (c.waitingFor == null || c.waitingFor.done) && Time.time >= c.resumeAt - 1e-4f)
                     Step(c);
