@@ -31,6 +31,7 @@ public class HazardTests : GameTest
         StartLevel("hard1", level: 13);
         Host.Run(1.1f);
         Assert.Contains(GameObject.FindGameObjectsWithTag("enemy"), g => g.GetComponent(typeof(Enemy2js)) != null);
+        Assert.Equal(Count("enemy"), GS.EnemiesCreated);
         GameObject enemy = Spawn(Script<EnemyCreatorjs>(GameObject.Find("EnemyCreator")).Enemy1, Vector3.zero);
         Host.Run(2.2f);
         Assert.InRange(enemy.transform.position.x, -21, -19);
@@ -60,7 +61,7 @@ public class HazardTests : GameTest
         Vector3 wallAt = wall.transform.position, trapAt = trap.transform.position;
         Host.Run(1);
         Assert.True(bomb == null && enemy == null && wall != null && trap != null);
-        Assert.Equal(20, GS.PlayerScore);
+        Assert.Equal((20, 1), (GS.PlayerScore, GS.EnemiesKilled));
         Assert.Empty(GameObject.FindGameObjectsWithTag("missile"));
         Assert.Equal((wallAt, trapAt), (wall.transform.position, trap.transform.position));
         Assert.True(Script<MovingWalljs>(wall).stopmove > 0 && Script<MovingTrap1js>(trap).stopmove > 0);

@@ -79,6 +79,11 @@ public class LevelTests : GameTest
         Assert.Equal("CustomerRnd/Fish0", GameObject.Find("Seat1").renderer.material.mainTexture.name);
         Assert.Equal("1", Text("TargetCount"));
         Assert.True(dest == null);
+
+        GS.RepairCurrent = 1;
+        Touch(PickUp());
+        Host.Frame();
+        Assert.Equal((money + 7, 1), (GS.PlayerMoney, GS.CustomersZeroPayment));
     }
 
     [Fact]

@@ -405,6 +405,7 @@ public class EnemyCreatorjs : MonoBehaviour {
 								
 								break;
 							}
+							GS.EnemiesCreated++;
 						}
 						EnemyCount++;
 					}

@@ -51,6 +51,7 @@ public class Missilejs : MonoBehaviour
         if (Mytag.Contains("bomb") || Mytag.Contains("enemy"))
         {
             UnityObject.Destroy(KillObj);
+            if (Mytag == "enemy") GS.EnemiesKilled++;
             GS.ShowLifePowerUp++;
             GS.PlayerScore += 10;
         }

@@ -755,6 +755,7 @@ public class Playerjs : MonoBehaviour{
 		}
 		else {
 			GS.ShowMoneyPowerUp++;
+			GS.CustomersZeroPayment++;
 			SndPlayerjs.PlayCoin0();
 			if (GS.ShowMoneyPowerUp == 3) {
 				Vector3 pos = new Vector3();
