@@ -169,6 +169,7 @@ public class BonusTests : GameTest
         game.Tile = Prefab("MemTile", "memtile", typeof(MemTilejs));
         Script<MemTilejs>(game.Tile).SpeechText = Prefab("SpeechText", "Untagged");
         Play();
+        int playset = PlayerPrefs.GetInt("playset");
         Host.Run(2, 0.1f);
         GameObject[] tiles = GameObject.FindGameObjectsWithTag("memtile");
         Assert.Equal(30, tiles.Length);
@@ -189,6 +190,7 @@ public class BonusTests : GameTest
         Assert.True(a == null && match == null);
         Assert.Equal((money + 1, 28), (GS.PlayerMoney, Count("memtile")));
         TimeUpLoadsLevelWon(GS.TimeMax - 3.4f);
+        Assert.InRange(PlayerPrefs.GetInt("playset") - playset, GS.TimeMax, GS.TimeMax + 2);
     }
 
     [Fact]

@@ -147,10 +147,10 @@ public class MemoryControllerjs : MonoBehaviour
 			{
 				GS.DemoTime++;
 				GS.TimeCurrent--;
-				GS.UpdateDemoTime();
 				if (GS.TimeCurrent <= 0)
 				{
 					GS.GamePaused = 1;
+					GS.UpdateDemoTime();
 					GameObject TA = (GameObject)Instantiate(TimeOverMsg, transform.position, Quaternion.identity);
 					Destroy(TA, 5);
 					int waitcount = 0;
