@@ -142,7 +142,7 @@ public class BonusTests : GameTest
         Assert.True(odd[0] == null);
         Assert.Equal(32, Tiles().Length);
         Array.Find(Tiles(), t => Script<Tilejs>(t).isodd == 0).SendMessage("OnMouseDown");
-        Assert.Equal((money + 2, "lose"), (GS.PlayerMoney, game.audio.played.FindLast(c => c != null).name));
+        Assert.Equal((money + 1, "lose"), (GS.PlayerMoney, game.audio.played.FindLast(c => c != null).name));
 
         Host.Run(1, 0.05f);
         GameObject first = Tiles()[0];

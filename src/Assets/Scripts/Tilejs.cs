@@ -78,6 +78,7 @@ public class Tilejs : MonoBehaviour
 		{
 			Speech = "speech2/text2";
 			TControl.PlayWin();
+			GS.PlayerMoney++;
 		}
 		GameObject SText = null;
 		SText = (GameObject)UnityEngine.Object.Instantiate(SpeechText, transform.position, Quaternion.identity);
@@ -107,7 +108,6 @@ public class Tilejs : MonoBehaviour
 			SText.transform.localScale = scale;
 		}
 		UnityEngine.Object.Destroy(SText, 2f);
-		GS.PlayerMoney++;
 		TControl.RestartGame();
 	}
 
