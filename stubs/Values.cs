@@ -58,7 +58,6 @@ namespace UnityEngine
                 else { ey = Math.Atan2(-r.z, r.x); ez = 0; }
                 return new Vector3(Deg(ex), Deg(ey), Deg(ez));
             }
-            set { this = Euler(value.x, value.y, value.z); }
         }
 
         static float Deg(double radians)
@@ -160,7 +159,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Abs(float f) => Math.Abs(f);
-        public static int Abs(int i) => Math.Abs(i);
         public static float Clamp01(float f) => f < 0 ? 0 : f > 1 ? 1 : f;
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float PingPong(float t, float length)
