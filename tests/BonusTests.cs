@@ -5,8 +5,6 @@ using static LevelScene;
 
 public class BonusTests : GameTest
 {
-    static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
-
     static GameObject Tagged(string name, string tag)
     {
         GameObject g = Make(name);
@@ -153,13 +151,6 @@ public class BonusTests : GameTest
         Click(GameObject.Find("btnPlay"));
         Assert.True(second == null);
         TimeUpLoadsLevelWon(90 - 3 - GS.CurrentLevel - 7);
-    }
-
-    static void Escape()
-    {
-        Input.Press(KeyCode.Escape);
-        Host.Frame();
-        Assert.Equal(1, GS.GamePaused);
     }
 
     [Fact]

@@ -29,7 +29,24 @@ public abstract class GameTest : IDisposable
         return Application.loadedLevelName;
     }
 
+    protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
+
+    protected static GameObject Spawn(GameObject prefab, Vector3 at) => (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity);
+
     protected static string Text(string name) => LevelScene.Script<TextMesh>(GameObject.Find(name)).text;
+
+    protected static void Type(string text)
+    {
+        Input.inputString = text;
+        Host.Frame();
+    }
+
+    protected static void Escape()
+    {
+        Input.Press(KeyCode.Escape);
+        Host.Frame();
+        Assert.Equal(1, GS.GamePaused);
+    }
 
     protected static void Click(GameObject g)
     {

@@ -4,10 +4,6 @@ using static LevelScene;
 
 public class HazardTests : GameTest
 {
-    static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
-
-    static GameObject Spawn(GameObject prefab, Vector3 at) => (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity);
-
     [Fact]
     public void ALevelsHazardsComeFromItsRowAndItsWavesOnTheirTimers()
     {

@@ -40,9 +40,7 @@ public class LevelTests : GameTest
     {
         StartLevel();
         GameObject.Find("MenuScreen").renderer.enabled = false;
-        Input.Press(KeyCode.Escape);
-        Host.Frame();
-        Assert.Equal(1, GS.GamePaused);
+        Escape();
         Assert.True(GameObject.Find("MenuScreen").renderer.enabled && GameObject.Find("btnTrack").collider.enabled);
         Click(GameObject.Find("btnTrack"));
         Assert.Equal(0, GS.TrackingOn);
@@ -153,11 +151,11 @@ public class LevelTests : GameTest
         (enemy.tag, bomb.tag, wall.tag, trap.tag) = ("enemy", "bomb", "staticwall", "pstatictrap1");
         int money = GS.PlayerMoney, tries = GS.Tries;
         foreach (GameObject prefab in new[] { player.PowerupMoney, player.PowerupTime, player.PowerupLife, player.PowerupKill })
-            Touch((GameObject)UnityEngine.Object.Instantiate(prefab, Vector3.zero, Quaternion.identity));
+            Touch(Spawn(prefab, Vector3.zero));
         Host.Frame();
         Assert.Equal((money + 5, tries + 1, GS.TimeMax / 2), (GS.PlayerMoney, GS.Tries, GS.TimeCurrent));
         Assert.True(enemy == null && bomb == null && wall != null);
-        Touch((GameObject)UnityEngine.Object.Instantiate(player.PowerupHammer, Vector3.zero, Quaternion.identity));
+        Touch(Spawn(player.PowerupHammer, Vector3.zero));
         Host.Frame();
         Assert.True(wall == null && trap == null);
         Assert.Empty(GameObject.FindGameObjectsWithTag("hammer"));

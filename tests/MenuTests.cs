@@ -84,10 +84,7 @@ public class MenuTests : GameTest
         field.sndYes = new AudioClip("yes");
         field.sndNo = new AudioClip("no");
         foreach (string typed in new[] { "ab", "\b", "1!" })
-        {
-            Input.inputString = typed;
-            Host.Frame();
-        }
+            Type(typed);
         Assert.Equal("a1", Text("Key"));
         Assert.Equal(new[] { "yes", "yes", "yes", "no" }, key.audio.played.ConvertAll(c => c.name));
     }

@@ -8,12 +8,6 @@ public class SaveLoadTests : GameTest
 {
     string SaveFolder => Path.Combine(Application.dataPath, "savegames");
 
-    void Type(string text)
-    {
-        Input.inputString = text;
-        Host.Frame();
-    }
-
     void SaveScreen()
     {
         foreach (string name in new[] { "LevelsCompleted", "PlayerSpeed", "MaxSeats", "FuelCapacity", "FuelUsage", "MaxFare", "Money", "Score" })
