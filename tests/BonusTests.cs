@@ -176,6 +176,9 @@ public class BonusTests : GameTest
         Host.Run(0.7f, 0.1f);
         Assert.Equal(("CustomerRnd/Fish0", "CustomerRnd/Fish0", money), (a.renderer.material.mainTexture.name, b.renderer.material.mainTexture.name, GS.PlayerMoney));
         a.SendMessage("OnMouseDown");
+        a.SendMessage("OnMouseDown");
+        Host.Run(0.7f, 0.1f);
+        Assert.Equal((money, 30), (GS.PlayerMoney, Count("memtile")));
         match.SendMessage("OnMouseDown");
         Host.Run(0.7f, 0.1f);
         Assert.True(a == null && match == null);

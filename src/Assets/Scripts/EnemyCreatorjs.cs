@@ -153,7 +153,7 @@ public class EnemyCreatorjs : MonoBehaviour {
 			cube = ((GameObject)obj1);
 			float d1 = ((float)Mathf.Abs(((float)((locx)-((float)cube.transform.position.x)))));
 			float d2 = ((float)Mathf.Abs(((float)((locz)-((float)cube.transform.position.z)))));
-			if ( d1 < ((float)minx) || !(((float)d2 >= ((float)minz))) ) {
+			if ( d1 < ((float)minx) && !(((float)d2 >= ((float)minz))) ) {
 				return 1;
 			}
 		}

@@ -80,7 +80,7 @@ public class MemTilejs : MonoBehaviour
 		MemoryControllerjs tjs = (MemoryControllerjs)GameObject.Find("MemController").GetComponent(typeof(MemoryControllerjs));
 		MemTilejs tile1js = null;
 		renderer.material.mainTexture = (Texture2D)Resources.Load(RuntimeServices.op_Addition("CustomerRnd/Fish", id.ToString()), typeof(Texture2D));
-		if (tjs.Tile1 == null)
+		if (tjs.Tile1 == null || tjs.Tile1 == gameObject)
 		{
 			tjs.Tile1 = gameObject;
 			GS.GamePaused = 0;
