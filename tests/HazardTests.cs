@@ -17,7 +17,8 @@ public class HazardTests : GameTest
                 Assert.True(Mathf.Abs(gap.x) >= 4 || Mathf.Abs(gap.z) >= 4);
             }
         EnemyCreatorjs creator = Script<EnemyCreatorjs>(GameObject.Find("EnemyCreator"));
-        Assert.Equal((1, 0), (creator.IsNear(8, 1, "building", 4, 4), creator.IsNear(8, -10, "building", 4, 4)));
+        Vector3 first = GameObject.Find("Building1").transform.position;
+        Assert.Equal((1, 0), (creator.IsNear(first.x + 1, first.z + 1, "building", 4, 4), creator.IsNear(first.x, 30, "building", 4, 4)));
         Host.Run(5.5f);
         Assert.Equal((GS.BombNumber, GS.TrackBombNumber, GS.DynamicWallsNumber), (Count("bomb"), Count("trackbomb"), Count("dynamicwall")));
         Assert.Equal((2, 1, 1), (GS.BombNumber, GS.TrackBombNumber, GS.DynamicWallsNumber));
