@@ -31,10 +31,8 @@ public class DralaTraSplashjs : MonoBehaviour
 		while (true)
 		{
 			yield return new WaitForSeconds(0.1f);
-			float num;
 			Color color = renderer.material.color;
-			float a;
-			color.a = a = (num = color.a - 0.05f);
+			color.a = color.a - 0.05f;
 			renderer.material.color = color;
 			count++;
 			if (count == 30)

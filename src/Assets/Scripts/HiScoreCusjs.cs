@@ -42,16 +42,12 @@ public class HiScoreCusjs : MonoBehaviour
 	{
 		transform.RotateAroundLocal(Vector3.up, 3 * Time.deltaTime);
 
-		float num;
 		Vector3 position = transform.position;
-		num = position.x = position.x + Dirx * 6 * Time.deltaTime;
-		Vector3 vector;
-		transform.position = vector = position;
-		float num2;
+		position.x = position.x + Dirx * 6 * Time.deltaTime;
+		transform.position = position;
 		Vector3 position2 = transform.position;
-		num2 = position2.z = position2.z + Dirz * 6 * Time.deltaTime;
-		Vector3 vector2;
-		transform.position = vector2 = position2;
+		position2.z = position2.z + Dirz * 6 * Time.deltaTime;
+		transform.position = position2;
 		if (transform.position.z < -19)
 		{
 			Dirz = 1;

@@ -17,18 +17,12 @@ public class Lightjs : MonoBehaviour
 	{
 		GameObject obj = GameObject.Find("Player");
 		float intensity;
-		GameObject gameObject = obj;
-		float num = gameObject.transform.position.x;
 		Vector3 position = transform.position;
-		float x;
-		position.x = x = num;
-		Vector3 vector;
-		transform.position = vector = position;
-		num = gameObject.transform.position.z;
+		position.x = obj.transform.position.x;
+		transform.position = position;
 		position = transform.position;
-		float z;
-		position.z = z = num;
-		transform.position = vector = position;
+		position.z = obj.transform.position.z;
+		transform.position = position;
 		intensity = Mathf.PingPong(Time.time, 1) / 1;
 		light.intensity = Mathf.Lerp(7, 8, intensity);
 	}

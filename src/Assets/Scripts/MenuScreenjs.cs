@@ -17,11 +17,9 @@ public class MenuScreenjs : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		float num;
 		Vector3 position = transform.position;
-		num = position.z = 32;
-		Vector3 vector;
-		transform.position = vector = position;
+		position.z = 32;
+		transform.position = position;
 		StartCoroutine(Animate());
 	}
 	

@@ -212,33 +212,21 @@ public class PlayerForStarFishjs : MonoBehaviour
 		tmp.renderer.material.mainTexture = t;
 		if (t.width > t.height)
 		{
-			float _scale = 0.25f;
-			Vector3 __scale = tmp.transform.localScale;
-			float _value;
-			__scale.x = _value = _scale;
-			Vector3 ___value;
-			tmp.transform.localScale = ___value = __scale;
-			float _scale1 = 0.25f * t.height / t.width;
-			Vector3 __scale1 = tmp.transform.localScale;
-			float _value1;
-			__scale1.z = _value1 = _scale1;
-			Vector3 ___value1;
-			tmp.transform.localScale = ___value1 = __scale1;
+			Vector3 scale = tmp.transform.localScale;
+			scale.x = 0.25f;
+			tmp.transform.localScale = scale;
+			scale = tmp.transform.localScale;
+			scale.z = 0.25f * t.height / t.width;
+			tmp.transform.localScale = scale;
 		}
 		else
 		{
-			float _scale2 = 0.25f;
-			Vector3 __scale2 = tmp.transform.localScale;
-			float _value2;
-			__scale2.z = _value2 = _scale2;
-			Vector3 ___value2;
-			tmp.transform.localScale = ___value2 = __scale2;
-			float _scale3 = 0.25f * t.width / t.height;
-			Vector3 __scale3 = tmp.transform.localScale;
-			float _value3;
-			__scale3.x = _value3 = _scale3;
-			Vector3 ___value3;
-			tmp.transform.localScale = ___value3 = __scale3;
+			Vector3 scale = tmp.transform.localScale;
+			scale.z = 0.25f;
+			tmp.transform.localScale = scale;
+			scale = tmp.transform.localScale;
+			scale.x = 0.25f * t.width / t.height;
+			tmp.transform.localScale = scale;
 		}
 		Destroy(tmp, 2f);
 		GS.PlayerMoney++;
