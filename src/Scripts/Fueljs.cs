@@ -8,48 +8,48 @@ public class Fueljs : MonoBehaviour {
 	public int mode = 0;
 	public float orglocx = 0;
 	public virtual void Start (  ) {
-		orglocx = ((float)transform.position.x);
+		orglocx = transform.position.x;
 		StartCoroutine ( Animate () );
 	}
 	public virtual IEnumerator Animate (  ) {
 		int modecount = 0;
 		while(true)
 		{
-			yield return new WaitForSeconds(((float).3f));
+			yield return new WaitForSeconds(.3f);
 			modecount++;
-			if ( ((int)((modecount))) < ((int)((6))) ) {
-				float scalex = ((float)((float)transform.localScale.x-Time.deltaTime));
+			if ( modecount < 6 ) {
+				float scalex = transform.localScale.x-Time.deltaTime;
 				Vector3 scale = transform.localScale;
 				scale.x = scalex;
 				transform.localScale = scale;
-				float scalez = ((float)((float)transform.localScale.z-Time.deltaTime));
+				float scalez = transform.localScale.z-Time.deltaTime;
 				Vector3 scale2 = transform.localScale;
 				scale2.z = scalez;
 				transform.localScale = scale2;
 			}
 			else {
 				
-				float scalex = ((float)((float)transform.localScale.x+Time.deltaTime));
+				float scalex = transform.localScale.x+Time.deltaTime;
 				Vector3 scale = transform.localScale;
 				scale.x = scalex;
 				transform.localScale = scale;
-				float scalez = ((float)((float)transform.localScale.z+Time.deltaTime));
+				float scalez = transform.localScale.z+Time.deltaTime;
 				Vector3 scale2 = transform.localScale;
 				scale2.z = scalez;
 				transform.localScale = scale2;
 			}
-			if ( ((int)((modecount))) == ((int)((10))) ) {
+			if ( modecount == 10 ) {
 				modecount = 0;
 			}
-			if ( ((int)((mode))) == ((int)((0))) ) {
-				float posx = ((float)orglocx-.05f);
+			if ( mode == 0 ) {
+				float posx = orglocx-.05f;
 				Vector3 pos = transform.position;
 				pos.x = posx;
 				transform.position = pos;
 				mode = 1;
 			}
 			else {
-				float posx = ((float)orglocx+.05f);
+				float posx = orglocx+.05f;
 				Vector3 pos = transform.position;
 				pos.x = posx;
 				transform.position = pos;

@@ -23,8 +23,8 @@ public class FileMarkerjs : MonoBehaviour {
 		filelist = Directory.GetFiles ( loadpath, ("*.cgm") );
 		DisplayFiles ();
 		minindex = 0;
-		maxindex = UnityScript.Lang.Extensions.get_length(((System.Array)filelist))/((int)((10)))-((int)((1)));
-		if ( ((int)((int)((maxindex)+((int)((1))))*((int)((10))))) < UnityScript.Lang.Extensions.get_length(((System.Array)filelist)) ) {
+		maxindex = UnityScript.Lang.Extensions.get_length(filelist)/10-1;
+		if ( (maxindex+1)*10 < UnityScript.Lang.Extensions.get_length(filelist) ) {
 			maxindex++;
 		}
 	}
@@ -35,26 +35,26 @@ public class FileMarkerjs : MonoBehaviour {
 		string filename = null;
 		int n = 0;
 		
-		for (i = 1;((i)) < 11;i++)
+		for (i = 1;i < 11;i++)
 		{
-			TextMesh T = ((TextMesh)((System.Object)UnityEngine.GameObject.Find(((string)Boo.Lang.Runtime.RuntimeServices.op_Addition("Game", i.ToString()))).GetComponent(typeof(TextMesh))));
+			TextMesh T = ((TextMesh)UnityEngine.GameObject.Find(((string)Boo.Lang.Runtime.RuntimeServices.op_Addition("Game", i.ToString()))).GetComponent(typeof(TextMesh)));
 			T.text = "...";
 		}
-		int start = ((int)((index)*((int)((10)))));
-		int finish = start+((int)((9)));
+		int start = index*10;
+		int finish = start+9;
 		fileindex = 1;
-		if ( ((int)((start))) > ((int)((Extensions.get_length(((System.Array)filelist))-((int)((1)))))) ) {
+		if ( start > Extensions.get_length(filelist)-1 ) {
 			return ;
 		}
-		if ( ((int)((finish))) > ((int)((Extensions.get_length(((System.Array)filelist))-((int)((1)))))) ) {
-			finish = Extensions.get_length(((System.Array)filelist))-1;
+		if ( finish > Extensions.get_length(filelist)-1 ) {
+			finish = Extensions.get_length(filelist)-1;
 		}
 		n = 1;
 		
-		for ( i = start;((i)) <= ((finish));i++ ) {
+		for ( i = start;i <= finish;i++ ) {
 			
-			filename = ((string)((System.IO.Path.GetFileNameWithoutExtension ( filelist[i] ))));
-			TextMesh G = ((TextMesh)((System.Object)UnityEngine.GameObject.Find(((string)Boo.Lang.Runtime.RuntimeServices.op_Addition("Game", n.ToString()))).GetComponent(typeof(TextMesh))));
+			filename = System.IO.Path.GetFileNameWithoutExtension ( filelist[i] );
+			TextMesh G = ((TextMesh)UnityEngine.GameObject.Find(((string)Boo.Lang.Runtime.RuntimeServices.op_Addition("Game", n.ToString()))).GetComponent(typeof(TextMesh)));
 			G.text = filename;
 			n++;
 		}

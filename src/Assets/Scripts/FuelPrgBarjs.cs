@@ -7,26 +7,24 @@ public class FuelPrgBarjs : MonoBehaviour {
 	public virtual void Update (  ) {
 		if ( ScreenValue != GS.FuelCurrent ) {
 			float full = .75f;
-			float barval = ((float)((full/((float)GS.FuelMax))*((float)GS.FuelCurrent)));
+			float barval = full/GS.FuelMax*GS.FuelCurrent;
 			float len1;
 			float n;
 			float lensum;
 			float adjust;
 			Vector3 X;
 			X = transform.localScale;
-			float A;
-			A = X.x = barval;
+			X.x = barval;
 			transform.localScale = X;
-			len1 = 9.866667f*((float)((float)transform.localScale.x));
+			len1 = 9.866667f*transform.localScale.x;
 			lensum = 7.4f - len1;
-			adjust = ((float)((lensum)/((int)((2)))));
+			adjust = lensum/2;
 			n = -12.5f - adjust;
 			Vector3 Z;
 			Z = transform.position;
-			float Y;
-			Y = Z.x = n;
+			Z.x = n;
 			transform.position = Z;
-			ScreenValue = ((float)GS.FuelCurrent);
+			ScreenValue = GS.FuelCurrent;
 		}
 	}
 }
