@@ -47,86 +47,84 @@ public class EnemyCreatorjs : MonoBehaviour {
 	}
 	public virtual void CreateStaticWalls (  ) {
 		int i = 1;
-		for(;((i)) <= ((GS.StaticWalls));i++)
+		for(;i <= GS.StaticWalls;i++)
 		{
-			GameObject C = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(StaticWall, GetLocation(), Quaternion.identity)));
-			int w = UnityEngine.Random.Range((0), (4))*((90));
+			GameObject C = ((GameObject)UnityEngine.Object.Instantiate(StaticWall, GetLocation(), Quaternion.identity));
+			int w = UnityEngine.Random.Range(0, 4)*90;
 			Vector3 x = C.transform.eulerAngles;
-			float A;
-			x.y = A = w;
-			Vector3 y;
-			C.transform.eulerAngles = y = x;
+			x.y = w;
+			C.transform.eulerAngles = x;
 		}
 	}
 	public virtual Vector3 GetLocation (  ) {
 		float x = 0;
-		float y =((float)0);
 		float z = 0;
-		float loc = ((float)0);
-		UnityEngine.Random.seed = UnityEngine.Random.Range((1), (1000));
-		if ( UnityEngine.Random.Range((1), (3))  ==  1 ) {
+		float minx = 0;
+		float maxx = 0;
+		UnityEngine.Random.seed = UnityEngine.Random.Range(1, 1000);
+		if ( UnityEngine.Random.Range(1, 3)  ==  1 ) {
 			// Left playable grid
-			z = -31;
-			loc = -5;
+			minx = -31;
+			maxx = -5;
 		}
 		else {
 			// Right playable grid
-			z = 5;
-			loc = 31;
+			minx = 5;
+			maxx = 31;
 		}
 		int invalid = 1;
 		int loops = 0;
 		while ( invalid  ==  1 ) {
-			x = UnityEngine.Random.Range((z), (loc));
-			y = UnityEngine.Random.Range((-18), 2);
+			x = UnityEngine.Random.Range(minx, maxx);
+			z = UnityEngine.Random.Range(-18, 2);
 			loops++;
 			if ( loops  >  200 ) {
 				break;
 			}
-			if ( IsNear ( x,y, "building",4, 4 )  ==  1 ) {
+			if ( IsNear ( x,z, "building",4, 4 )  ==  1 ) {
 			}
 			else {
 				if ( loops  >  100 ) {
 					break;
 				}
-				if ( IsNear ( x,y, "staticwall",2, 2 )  ==  1 ) {
+				if ( IsNear ( x,z, "staticwall",2, 2 )  ==  1 ) {
 					continue;
 				}
-				if ( IsNear ( x,y, "pstaticwall",2, 2 )  ==  1 ) {
+				if ( IsNear ( x,z, "pstaticwall",2, 2 )  ==  1 ) {
 					continue;
 				}
-				if ( IsNear ( x,y, "statictrap1",2, 2 )  ==  1 ) {
+				if ( IsNear ( x,z, "statictrap1",2, 2 )  ==  1 ) {
 					continue;
 				}
-				if ( IsNear ( x,y, "pstatictrap1",2, 2 )  ==  1 ) {
+				if ( IsNear ( x,z, "pstatictrap1",2, 2 )  ==  1 ) {
 					continue;
 				}
 				invalid = 0;
 			}
 		}
-		return new Vector3 ( ((float)((x))), ((float)((3))), ((float)((y))) );
+		return new Vector3 ( x, 3, z );
 	}
 	public virtual Vector3 GetLocation2 (  ) {
 		float x = 0;
-		float z =((float)0);
-		float y = 0;
-		float loc = ((float)0);
-		UnityEngine.Random.seed = UnityEngine.Random.Range((1), (1000));
-		if ( UnityEngine.Random.Range((1), (3))  ==  1 ) {
+		float z = 0;
+		float minx = 0;
+		float maxx = 0;
+		UnityEngine.Random.seed = UnityEngine.Random.Range(1, 1000);
+		if ( UnityEngine.Random.Range(1, 3)  ==  1 ) {
 			// Left playable grid
-			y = -31;
-			loc = -5;
+			minx = -31;
+			maxx = -5;
 		}
 		else {
 			// Right playable grid
-			y = 5;
-			loc = 31;
+			minx = 5;
+			maxx = 31;
 		}
 		int invalid = 1;
 		int loops = 0;
 		while ( invalid  ==  1 ) {
-			x = UnityEngine.Random.Range((y), (loc));
-			z = UnityEngine.Random.Range((-18), 2);
+			x = UnityEngine.Random.Range(minx, maxx);
+			z = UnityEngine.Random.Range(-18, 2);
 			loops++;
 			if ( loops  >  200 ) {
 				break;
@@ -140,7 +138,7 @@ public class EnemyCreatorjs : MonoBehaviour {
 				invalid = 0;
 			}
 		}
-		return new Vector3 ( ((float)((x))), ((float)((3))), ((float)((z))) );
+		return new Vector3 ( x, 3, z );
 	}
 	public virtual int IsNear ( float locx, float locz, string tagvalue, float minx, float minz ) {
 		GameObject cube = null;
@@ -151,9 +149,9 @@ public class EnemyCreatorjs : MonoBehaviour {
 			obj1 = Boo.Lang.Runtime.RuntimeServices.Coerce(obj1, typeof(GameObject));
 			}
 			cube = ((GameObject)obj1);
-			float d1 = ((float)Mathf.Abs(((float)((locx)-((float)cube.transform.position.x)))));
-			float d2 = ((float)Mathf.Abs(((float)((locz)-((float)cube.transform.position.z)))));
-			if ( d1 < ((float)minx) && !(((float)d2 >= ((float)minz))) ) {
+			float d1 = Mathf.Abs(locx-cube.transform.position.x);
+			float d2 = Mathf.Abs(locz-cube.transform.position.z);
+			if ( d1 < minx && !(d2 >= minz) ) {
 				return 1;
 			}
 		}
@@ -161,82 +159,80 @@ public class EnemyCreatorjs : MonoBehaviour {
 	}
 	public virtual void CreatepStaticWalls (  ) {
 		int i = 1;
-		for(;((i)) <= ((GS.pStaticWalls));i++)
+		for(;i <= GS.pStaticWalls;i++)
 		{
-			GameObject C = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(pStaticWall, GetLocation(), Quaternion.identity)));
-			int w = UnityEngine.Random.Range((0), (4))*((90));
+			GameObject C = ((GameObject)UnityEngine.Object.Instantiate(pStaticWall, GetLocation(), Quaternion.identity));
+			int w = UnityEngine.Random.Range(0, 4)*90;
 			Vector3 x = C.transform.eulerAngles;
-			float A;
-			x.y = A = w;
-			Vector3 y;
-			C.transform.eulerAngles = y = x;
+			x.y = w;
+			C.transform.eulerAngles = x;
 		}
 	}
 	public virtual void CreateStaticTrap1s (  ) {
 		int i = 1;
-		for(;((i)) <= ((GS.StaticTrap1s));i++)
+		for(;i <= GS.StaticTrap1s;i++)
 		{
-			GameObject C = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(StaticTrap1, GetLocation(), Quaternion.identity)));
+			UnityEngine.Object.Instantiate(StaticTrap1, GetLocation(), Quaternion.identity);
 		}
 	}
 	public virtual void CreatepStaticTrap1s (  ) {
 		int i = 1;
-		for(;((i)) <= ((GS.pStaticTrap1s));i++)
+		for(;i <= GS.pStaticTrap1s;i++)
 		{
-			GameObject C = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(pStaticTrap1, GetLocation(), Quaternion.identity)));
+			UnityEngine.Object.Instantiate(pStaticTrap1, GetLocation(), Quaternion.identity);
 		}
 	}
 	public virtual void CreateMovingTrap1s (  ) {
 		int i = 1;
-		for(;((i)) <= ((GS.MovingTrap1s));i++)
+		for(;i <= GS.MovingTrap1s;i++)
 		{
-			GameObject C = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(MovingTrap1, transform.position, Quaternion.identity)));
+			UnityEngine.Object.Instantiate(MovingTrap1, transform.position, Quaternion.identity);
 		}
 	}
 	public virtual void CreateMovingWalls (  ) {
 		int i = 1;
-		for(;((i)) <= ((GS.MovingWalls));i++)
+		for(;i <= GS.MovingWalls;i++)
 		{
-			GameObject C = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(MovingWall, transform.position, Quaternion.identity)));
+			UnityEngine.Object.Instantiate(MovingWall, transform.position, Quaternion.identity);
 		}
 	}
 	public virtual void CreatepMovingWalls (  ) {
 		int i = 1;
-		for(;((i)) <= ((GS.pMovingWalls));i++)
+		for(;i <= GS.pMovingWalls;i++)
 		{
-			GameObject C = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(pMovingWall, transform.position, Quaternion.identity)));
+			UnityEngine.Object.Instantiate(pMovingWall, transform.position, Quaternion.identity);
 		}
 	}
 	public virtual IEnumerator CreateBombs (  ) {
 		if ( GS.MaxBombs  ==  0 ) {
 			yield  break;
 		}
-		int counter = GS.BombWaitTime - UnityEngine.Random.Range((1), 5);
+		int counter = GS.BombWaitTime - UnityEngine.Random.Range(1, 5);
 		int BombCount = 0;
 		int i = 0;
 		while(true)
 		{
-			yield return new WaitForSeconds(((float)1));
+			yield return new WaitForSeconds(1);
 			if ( GS.GamePaused  ==  0 ) {
 				
-				if ( ((int)((counter))) == ((int)((GS.BombWaitTime))) ) {
+				if ( counter == GS.BombWaitTime ) {
 					
 					if ( BombCount  <=  GS.MaxBombs ) {
 						
-						for(i = 1;((((i)) < ((((GS.BombNumber)) + (1)))));i++)
+						for(i = 1;i < GS.BombNumber + 1;i++)
 						{
 							// Random Location on Grid
 							Vector3 location = new Vector3();
-							location.x = UnityEngine.Random.Range((-25), 25);
-							if ( UnityEngine.Random.Range((1), (3))  ==  1 ) {
+							location.x = UnityEngine.Random.Range(-25, 25);
+							if ( UnityEngine.Random.Range(1, 3)  ==  1 ) {
 								location.z = -18;
 							}
 							else {
 								location.z = 2;
 							}
 							location.y = 3;
-							GameObject bomb = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Bomb, location, Quaternion.identity)));
-							UnityEngine.Object.Destroy(bomb, ((float)GS.BombLifeTime));
+							GameObject bomb = ((GameObject)UnityEngine.Object.Instantiate(Bomb, location, Quaternion.identity));
+							UnityEngine.Object.Destroy(bomb, GS.BombLifeTime);
 						}
 						BombCount++;
 					}
@@ -253,31 +249,31 @@ public class EnemyCreatorjs : MonoBehaviour {
 		if ( GS.MaxTrackBombs  ==  0 ) {
 			yield  break;
 		}
-		int counter = GS.TrackBombWaitTime - UnityEngine.Random.Range((1), (5));
+		int counter = GS.TrackBombWaitTime - UnityEngine.Random.Range(1, 5);
 		int BombCount = 0;
 		int i = 0;
 		while(true)
 		{
-			yield return new WaitForSeconds(((float)1));
+			yield return new WaitForSeconds(1);
 			if ( GS.GamePaused  ==  0 ) {
 				
-				if ( ((int)((counter))) == ((int)((GS.TrackBombWaitTime))) ) {
+				if ( counter == GS.TrackBombWaitTime ) {
 					
 					if ( BombCount  <=  GS.MaxTrackBombs ) {
 						
-						for(i = 1;((((i)) < ((((GS.TrackBombNumber)) + (1)))));i++)
+						for(i = 1;i < GS.TrackBombNumber + 1;i++)
 						{
 							// Random Location on Grid
 							Vector3 location = new Vector3();
-							location.x = UnityEngine.Random.Range((-25), 25);
-							if ( UnityEngine.Random.Range((1), (3))  ==  1 ) {
+							location.x = UnityEngine.Random.Range(-25, 25);
+							if ( UnityEngine.Random.Range(1, 3)  ==  1 ) {
 								location.z = -18;
 							}
 							else {
 								location.z = 2;
 							}
-							GameObject bomb = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(TrackBomb, location, Quaternion.identity)));
-							UnityEngine.Object.Destroy(bomb, ((float)GS.TrackBombLifeTime));
+							GameObject bomb = ((GameObject)UnityEngine.Object.Instantiate(TrackBomb, location, Quaternion.identity));
+							UnityEngine.Object.Destroy(bomb, GS.TrackBombLifeTime);
 						}
 						BombCount++;
 					}
@@ -294,23 +290,23 @@ public class EnemyCreatorjs : MonoBehaviour {
 		if ( GS.MaxDynamicWalls  ==  0 ) {
 			yield  break;
 		}
-		int counter = GS.DynamicWallsWaitTime - UnityEngine.Random.Range((1), (5));
+		int counter = GS.DynamicWallsWaitTime - UnityEngine.Random.Range(1, 5);
 		int BombCount = 0;
 		int i = 0;
 		while(true)
 		{
-			yield return new WaitForSeconds(((float)1));
+			yield return new WaitForSeconds(1);
 			if ( GS.GamePaused  ==  0 ) {
 				
-				if ( ((int)((counter))) == ((int)((GS.DynamicWallsWaitTime))) ) {
+				if ( counter == GS.DynamicWallsWaitTime ) {
 					
 					if ( BombCount  <=  GS.MaxDynamicWalls ) {
 						
-						for(i = 1;((((i)) < ((((GS.DynamicWallsNumber)) + (1)))));i++)
+						for(i = 1;i < GS.DynamicWallsNumber + 1;i++)
 						{
 							// Random Location on Grid
-							GameObject bomb = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(DynamicWall, GetLocation2(), Quaternion.identity)));
-							UnityEngine.Object.Destroy(bomb, ((float)GS.DynamicWallsLifeTime));
+							GameObject bomb = ((GameObject)UnityEngine.Object.Instantiate(DynamicWall, GetLocation2(), Quaternion.identity));
+							UnityEngine.Object.Destroy(bomb, GS.DynamicWallsLifeTime);
 						}
 						BombCount++;
 					}
@@ -333,75 +329,74 @@ public class EnemyCreatorjs : MonoBehaviour {
 		int i = 0;
 		while(true)
 		{
-			yield return new WaitForSeconds(((float)1));
+			yield return new WaitForSeconds(1);
 			if ( GS.GamePaused  ==  0 ) {
 				print(counter);
-				if ( ((int)((counter))) == ((int)((GS.EnemyWaitTime))) ) {
+				if ( counter == GS.EnemyWaitTime ) {
 					
 					if ( EnemyCount  <=  GS.MaxEnemies ) {
 						
-						for(i = 1;((((i)) < ((((GS.EnemiesNumber)) + (1)))));i++)
+						for(i = 1;i < GS.EnemiesNumber + 1;i++)
 						{
 							// Random Location on Grid
 							Vector3 location = new Vector3();
-							location.x = UnityEngine.Random.Range((-25), 25);
-							location.z = UnityEngine.Random.Range((-18), 2);
+							location.x = UnityEngine.Random.Range(-25, 25);
+							location.z = UnityEngine.Random.Range(-18, 2);
 							location.y = 3;
-							object o = null;
 							int etype = 0;
 							if ( EnemyCount  ==  0 ) {
 								etype = GS.HighestEnemy;
 							}
 							else {
-								etype = UnityEngine.Random.Range((GS.LowestEnemy), (((GS.HighestEnemy)+(1))));
+								etype = UnityEngine.Random.Range(GS.LowestEnemy, GS.HighestEnemy+1);
 							}
 							switch(etype) {
 							case 1:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy1, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy1, location, Quaternion.identity);
 								
 								break;
 							case 2:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy2, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy2, location, Quaternion.identity);
 								
 								break;
 							case 3:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy3, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy3, location, Quaternion.identity);
 								
 								break;
 							case 4:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy4, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy4, location, Quaternion.identity);
 								
 								break;
 							case 5:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy5, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy5, location, Quaternion.identity);
 								
 								break;
 							case 6:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy6, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy6, location, Quaternion.identity);
 								
 								break;
 							case 7:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy7, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy7, location, Quaternion.identity);
 								
 								break;
 							case 8:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy8, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy8, location, Quaternion.identity);
 								
 								break;
 							case 9:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy9, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy9, location, Quaternion.identity);
 								
 								break;
 							case 10:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy10, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy10, location, Quaternion.identity);
 								
 								break;
 							case 11:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy11, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy11, location, Quaternion.identity);
 								
 								break;
 							default:
-								o = ((GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate(Enemy11, location, Quaternion.identity)));
+								UnityEngine.Object.Instantiate(Enemy11, location, Quaternion.identity);
 								
 								break;
 							}
