@@ -49,9 +49,9 @@ public class FuelIndicatorjs : MonoBehaviour {
 				renderer.material.color = B;
 			}
 			if ( !(GS.FuelCurrent/GS.FuelMax >= .25f) ) {
-				float num = 0;
-				num = Mathf.PingPong(Time.time, duration) / duration;
-				renderer.material.color = Color.Lerp(colorStart, colorEnd, num);
+				float lerp = 0;
+				lerp = Mathf.PingPong(Time.time, duration) / duration;
+				renderer.material.color = Color.Lerp(colorStart, colorEnd, lerp);
 				if ( normalmode == 0 ) {
 					
 					Vector3 X;

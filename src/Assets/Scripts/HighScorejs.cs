@@ -16,27 +16,26 @@ public class HighScorejs : MonoBehaviour
 	{
 		int[] points = new int[10];
 		string[] names = new string[10];
-		string text = Application.dataPath;
-		if (!text.EndsWith(Path.DirectorySeparatorChar))
+		string loadpath = Application.dataPath;
+		if (!loadpath.EndsWith(Path.DirectorySeparatorChar))
 		{
-			text = RuntimeServices.op_Addition(text, Path.DirectorySeparatorChar);
+			loadpath = RuntimeServices.op_Addition(loadpath, Path.DirectorySeparatorChar);
 		}
-		text = RuntimeServices.op_Addition(text, "savegames" + Path.DirectorySeparatorChar);
-		if (!Directory.Exists(text))
+		loadpath = RuntimeServices.op_Addition(loadpath, "savegames" + Path.DirectorySeparatorChar);
+		if (!Directory.Exists(loadpath))
 		{
-			Directory.CreateDirectory(text);
+			Directory.CreateDirectory(loadpath);
 		}
-		StreamReader streamReader = new StreamReader(RuntimeServices.op_Addition(text, "score"));
-		string text2 = streamReader.ReadToEnd();
+		StreamReader streamReader = new StreamReader(RuntimeServices.op_Addition(loadpath, "score"));
+		string scoretext = streamReader.ReadToEnd();
 		streamReader.Close();
-		string[] array = text2.Split(";"[0]);
-		int num = 0;
-		string[] array2 = array;
-		for (int i = 0; i < array2.Length; i++)
+		string[] entries = scoretext.Split(";"[0]);
+		int row = 0;
+		for (int i = 0; i < entries.Length; i++)
 		{
-			string[] array3 = array2[i].Split("-"[0]);
-			((TextMesh)GameObject.Find(RuntimeServices.op_Addition("Game", (num + 1).ToString())).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(array3[0], " - "), array3[1]);
-			num++;
+			string[] entry = entries[i].Split("-"[0]);
+			((TextMesh)GameObject.Find(RuntimeServices.op_Addition("Game", (row + 1).ToString())).GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(entry[0], " - "), entry[1]);
+			row++;
 		}
 	}
 	

@@ -62,13 +62,12 @@ public class MemoryControllerjs : MonoBehaviour
 	
 	public virtual void RestartGame()
 	{
-		GameObject[] array = GameObject.FindGameObjectsWithTag("memtile");
+		GameObject[] tiles = GameObject.FindGameObjectsWithTag("memtile");
 		int i = 0;
-		GameObject[] array2 = array;
-		for (int l = array2.Length; i < l; i++)
+		for (int l = tiles.Length; i < l; i++)
 		{
 			audio.Play();
-			Destroy(array[i]);
+			Destroy(tiles[i]);
 		}
 		StartCoroutine_Auto(CreateTiles());
 	}

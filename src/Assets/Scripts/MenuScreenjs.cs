@@ -48,13 +48,12 @@ public class MenuScreenjs : MonoBehaviour
         if (MouseOverMe == 0)
 		{
 			Buttonjs buttonjs = null;
-			GameObject[] array = GameObject.FindGameObjectsWithTag("button");
+			GameObject[] buttons = GameObject.FindGameObjectsWithTag("button");
 			int i = 0;
-			GameObject[] array2 = array;
-			for (int l = array2.Length; i < l; i++)
+			for (int l = buttons.Length; i < l; i++)
 			{
-				buttonjs = (Buttonjs)array[i].GetComponent("Buttonjs");
-				array[i].renderer.material.mainTexture = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Buttons/", buttonjs.BtnName), "1"), typeof(Texture2D));
+				buttonjs = (Buttonjs)buttons[i].GetComponent("Buttonjs");
+				buttons[i].renderer.material.mainTexture = (Texture2D)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Buttons/", buttonjs.BtnName), "1"), typeof(Texture2D));
 				buttonjs.MouseOverMe = 0;
 			}
 			if (Application.loadedLevel == 2)
