@@ -19,7 +19,7 @@ public class Missilejs : MonoBehaviour
 
     public virtual void Update()
     {
-        this.transform.Translate(Vector3.forward * (float)30 * Time.deltaTime);
+        this.transform.Translate(Vector3.forward * 30 * Time.deltaTime);
     }
 
     public virtual void OnTriggerEnter(Collider myTrigger)

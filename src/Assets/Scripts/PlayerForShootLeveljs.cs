@@ -94,7 +94,7 @@ public class PlayerForShootLeveljs : MonoBehaviour
         if (GS.GamePaused == 1)
             return;
         Quaternion qtto = Quaternion.LookRotation(Mpos - this.transform.position);
-        this.transform.rotation = Quaternion.Slerp(this.transform.rotation, qtto, (float)GS.PlayerRotateSpeed * Time.deltaTime);
+        this.transform.rotation = Quaternion.Slerp(this.transform.rotation, qtto, GS.PlayerRotateSpeed * Time.deltaTime);
         if (Input.GetMouseButtonDown(1))
         {
             this.sndShoot.Play();
@@ -119,7 +119,7 @@ public class PlayerForShootLeveljs : MonoBehaviour
                 this.StartEngineSoundTime = 0;
                 this.BrakeSoundTime = 0;
                 this.SpeedMultiplier -= 0.01f;
-                if (!((double)this.SpeedMultiplier >= 0.600000023841858))
+                if (!(this.SpeedMultiplier >= 0.6f))
                     this.SpeedMultiplier = 0.6f;
                 this.sndStartEngine.volume = 1f;
                 this.audio.volume = 0f;
@@ -128,18 +128,18 @@ public class PlayerForShootLeveljs : MonoBehaviour
             else
             {
                 this.BrakeSoundTime = 0;
-                if ((double)this.PlayerStumble > 0)
+                if (this.PlayerStumble > 0)
                 {
                     this.sndNoStart.Play();
                     return;
                 }
-                if (!((double)this.SpeedMultiplier > 0))
+                if (!(this.SpeedMultiplier > 0))
                     this.SpeedMultiplier = 0.8f;
-                if (!((double)this.SpeedMultiplier >= 1.79999995231628))
+                if (!(this.SpeedMultiplier >= 1.8f))
                     this.SpeedMultiplier += 0.2f;
-                if (!((double)this.SpeedMultiplier <= 1.79999995231628))
+                if (!(this.SpeedMultiplier <= 1.8f))
                     this.SpeedMultiplier = 1.8f;
-                this.audio.volume = (float)((double)this.SpeedMultiplier / 1.79999995231628 * 0.800000011920929);
+                this.audio.volume = this.SpeedMultiplier / 1.8f * 0.8f;
                 this.sndStartEngine.volume = 0f;
                 GS.CursorRotateSpeed = 5 + this.SpeedMultiplier * 5f / 1.8f;
                 if (Input.GetKey(KeyCode.Tab))
@@ -154,18 +154,18 @@ public class PlayerForShootLeveljs : MonoBehaviour
             }
             this.MovePlayer();
         }
-        else if ((double)GS.FuelCurrent > 2)
+        else if (GS.FuelCurrent > 2)
         {
-            if (!((double)this.SpeedMultiplier <= 0))
+            if (!(this.SpeedMultiplier <= 0))
                 this.SpeedMultiplier -= 0.2f;
-            if (!((double)this.SpeedMultiplier >= 0))
+            if (!(this.SpeedMultiplier >= 0))
                 this.SpeedMultiplier = 0f;
             this.audio.volume = 0f;
-            if ((double)this.BrakeSoundTime == 0.0)
+            if (this.BrakeSoundTime == 0)
                 this.sndBrake.Play();
             ++this.BrakeSoundTime;
-            if ((double)this.BrakeSoundTime < 20.0)
-                if ((double)this.SpeedMultiplier == 0.0)
+            if (this.BrakeSoundTime < 20)
+                if (this.SpeedMultiplier == 0)
                     this.transform.Translate(Vector3.back * 5f * Time.deltaTime);
                 else
                     this.MovePlayer();
@@ -176,17 +176,17 @@ public class PlayerForShootLeveljs : MonoBehaviour
 
     public virtual void MovePlayer()
     {
-        this.transform.Translate(Vector3.forward * (float)GS.PlayerMoveSpeed * (this.SpeedMultiplier + this.EngineBooster) * Time.deltaTime);
-        if ((double)this.EngineBooster > 0)
+        this.transform.Translate(Vector3.forward * GS.PlayerMoveSpeed * (this.SpeedMultiplier + this.EngineBooster) * Time.deltaTime);
+        if (this.EngineBooster > 0)
         {
             this.EngineBooster -= 0.5f;
-            if ((double)this.EngineBooster % 0.5 == 0)
+            if (this.EngineBooster % 0.5f == 0)
             {
                 GameObject bTrail = UnityObject.Instantiate(this.BoosterTrail, this.transform.position, Quaternion.identity) as GameObject;
                 UnityObject.Destroy(bTrail, 1);
             }
         }
-        if ((double)this.EngineBooster < 0)
+        if (this.EngineBooster < 0)
             this.EngineBooster = 0;
     }
 
@@ -225,7 +225,7 @@ public class PlayerForShootLeveljs : MonoBehaviour
             yield return new WaitForSeconds(0.15f);
             if (GS.GamePaused == 0)
             {
-                if ((double)this.PlayerStumble > 0)
+                if (this.PlayerStumble > 0)
                     this.PlayerStumble--;
                 this.texno += this.inc;
                 string texnostr = null;
@@ -263,7 +263,7 @@ public class PlayerForShootLeveljs : MonoBehaviour
                     int waitcount = 0;
                     while (waitcount < 5)
                     {
-                        yield return new WaitForSeconds((float)1);
+                        yield return new WaitForSeconds(1);
                         waitcount++;
                     }
                     Application.LoadLevel("LevelWon");
@@ -289,7 +289,7 @@ public class PlayerForShootLeveljs : MonoBehaviour
                         BombPos.z = 2;
                     BombPos.y = 3;
                     GameObject TMP = UnityObject.Instantiate(this.Bomb, BombPos, Quaternion.identity) as GameObject;
-                    UnityObject.Destroy(TMP, (float)UnityEngine.Random.Range(5, 15));
+                    UnityObject.Destroy(TMP, UnityEngine.Random.Range(5, 15));
                 }
                 if (UnityEngine.Random.Range(1, 100) % 2 == 0)
                 {
@@ -301,7 +301,7 @@ public class PlayerForShootLeveljs : MonoBehaviour
                         BombPos.z = 2;
                     BombPos.y = 3;
                     GameObject TMP = UnityObject.Instantiate(this.TrackBomb, BombPos, Quaternion.identity) as GameObject;
-                    UnityObject.Destroy(TMP, (float)UnityEngine.Random.Range(5, 15));
+                    UnityObject.Destroy(TMP, UnityEngine.Random.Range(5, 15));
                 }
             }
         }

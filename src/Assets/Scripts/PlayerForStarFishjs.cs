@@ -144,7 +144,7 @@ public class PlayerForStarFishjs : MonoBehaviour
 	
 	public virtual void  MovePlayer (){
 		
-		transform.Translate(Vector3.forward * ((float)GS.PlayerMoveSpeed) * (SpeedMultiplier + EngineBooster) * Time.deltaTime);
+		transform.Translate(Vector3.forward * GS.PlayerMoveSpeed * (SpeedMultiplier + EngineBooster) * Time.deltaTime);
 		if (!(EngineBooster <= 0))
 		{
 			EngineBooster-=0.5f;

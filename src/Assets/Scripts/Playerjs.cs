@@ -295,9 +295,9 @@ public class Playerjs : MonoBehaviour{
 		}
 		if (EngineBooster < 0) EngineBooster = 0;
 		
-		GS.FuelCurrent -= (float)(GS.FuelUsage*GS.SpeedMultiplier);
+		GS.FuelCurrent -= GS.FuelUsage*GS.SpeedMultiplier;
 		if (!(GS.FuelCurrent >= 0)) GS.FuelCurrent = 0;
-		GS.RepairCurrent -= (float)(GS.RepairUsage*GS.SpeedMultiplier);
+		GS.RepairCurrent -= GS.RepairUsage*GS.SpeedMultiplier;
 		if (!(GS.RepairCurrent >= 0)) GS.RepairCurrent = 0;
 	}
 	
@@ -1084,8 +1084,8 @@ public class Playerjs : MonoBehaviour{
 		GS.PlayerRotateSpeed = GS.PlayerMoveSpeed/3;
 		GS.GamePaused = 1;
 		GS.LevelSetup = 0;
-		GS.FuelCurrent = (float)GS.FuelMax;
-		GS.RepairCurrent = (float)GS.RepairMax;
+		GS.FuelCurrent = GS.FuelMax;
+		GS.RepairCurrent = GS.RepairMax;
 		GS.ShowMoneyPowerUp = 0;
 		GS.ShowLifePowerUp= 0;
 		GS.ShowTimePowerUp= 0;
