@@ -107,8 +107,7 @@ public class Playerjs : MonoBehaviour{
 		CustomerInSeat[4] = 0;
 		CustomerInSeat[5] = 0;
 		audio.Play();
-		int x = default(int);
-		x = 1;
+		int x = 1;
 		for (; x < (GS.MaxSeats+1); x++) 
 			CreateaCustomer();
 		StartCoroutine(Animate());
@@ -701,8 +700,7 @@ public class Playerjs : MonoBehaviour{
 		GameObject C = (GameObject)UnityEngine.Object.Instantiate(Sparkle, SmokePos, Quaternion.identity);
 		UnityEngine.Object.Destroy(C, 2); 
 		int x = default(int);
-		int z = default(int);
-		z = 1;
+		int z = 1;
 		for (; z <= GS.MaxSeats; z++) {
 			if (CustomerInSeat[z] == 0) {
 				GameObject SeatFading = GameObject.Find("Seat" + z.ToString());

@@ -123,7 +123,7 @@ WaterMaterial[9] = 1;
                 yield return new WaitForSeconds(.100f);
                 if (GS.GamePaused == 0)
                 {
-                    texno += (int)inc;
+                    texno += inc;
                     System.String texnostr = null;
                     texnostr = texno.ToString();
                     texnostr = texnostr.PadLeft(3, char.Parse("0"));
