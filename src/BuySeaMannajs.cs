@@ -9,7 +9,7 @@ public partial class BuySeaMannajs : MonoBehaviour
 {
 	public GameObject Txt;
 	public GameObject Sparks;
-	public virtual new void Start ()
+	public virtual void Start ()
 {
 	int tmpx=-30;
 	Vector3 tmp= transform.position;
@@ -25,10 +25,10 @@ public partial class BuySeaMannajs : MonoBehaviour
 	transform.position= tmp2;
 	StartCoroutine("Animate");
 }
-public virtual new void Update ()
+public virtual void Update ()
 {
 }
-public virtual new IEnumerator Animate ()
+public virtual IEnumerator Animate ()
 {
 	float tmpx=0.5f;
 	Vector3 tmp= transform.localScale;
@@ -77,7 +77,7 @@ public virtual new IEnumerator Animate ()
 		}
 	}
 }
-public virtual new void OnMouseDown ()
+public virtual void OnMouseDown ()
 {
 	if (GS.GamePaused==0)
 	{
@@ -123,7 +123,7 @@ public virtual new void OnMouseDown ()
 		}
 	}
 }
-public virtual new void Main ()
+public virtual void Main ()
 {
 }
 }

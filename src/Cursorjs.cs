@@ -5,11 +5,11 @@ using Debug = UnityEngine.Debug;
 [System.Serializable]
 public partial class Cursorjs : MonoBehaviour
 {
-public virtual new void Start ()
+public virtual void Start ()
 {
 	Screen.showCursor=false;
 }
-public virtual new void Update ()
+public virtual void Update ()
 {
 	Ray ray= Camera.main.ScreenPointToRay (Input.mousePosition);
 	Vector3 tmp= ray.GetPoint (0);
@@ -19,7 +19,7 @@ public virtual new void Update ()
 	tmp1.y=5;
 	transform.position= tmp1;
 }
-public virtual new void Main ()
+public virtual void Main ()
 {
 }
 }

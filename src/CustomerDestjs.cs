@@ -19,7 +19,7 @@ public GameObject DestroySparkle;
 public GameObject SpeechText;
 public AudioClip sndCustomerBad1;
 public GameObject Tracker;
-public virtual new void Start ()
+public virtual void Start ()
 {
 	orglocx=transform.position.x;
 	orgscalex=transform.localScale.x;
@@ -27,7 +27,7 @@ public virtual new void Start ()
 	StartCoroutine("Animate");
 	StartCoroutine("ProgressBar");
 }
-public virtual new IEnumerator Animate ()
+public virtual IEnumerator Animate ()
 {
 	int modecount=0;
 	float tmpx=0.6f;
@@ -117,7 +117,7 @@ public virtual new IEnumerator Animate ()
 		}
 	}
 }
-public virtual new IEnumerator ProgressBar ()
+public virtual IEnumerator ProgressBar ()
 {
 	int modecount=0;
 	var dec = 1.33f / GS.CustomerDeliveryTime;
@@ -205,7 +205,7 @@ public virtual new IEnumerator ProgressBar ()
 		}
 	}
 }
-public virtual new void Main ()
+public virtual void Main ()
 {
 }
 }

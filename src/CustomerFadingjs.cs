@@ -5,7 +5,7 @@ using Debug = UnityEngine.Debug;
 [System.Serializable]
 public partial class CustomerFadingjs : MonoBehaviour
 {
-public virtual new void Update ()
+public virtual void Update ()
 {
 	float tmpx= transform.localScale.x-0.8f*Time.deltaTime;
 	Vector3 tmp= transform.localScale;
@@ -21,7 +21,7 @@ public virtual new void Update ()
 	tmp2.a=tmpa;
 	renderer.material.color= tmp2;
 }
-public virtual new void Main ()
+public virtual void Main ()
 {
 }
 }

@@ -9,11 +9,11 @@ public partial class CustomerForShadowjs : MonoBehaviour
 {
 public int typeid;
 public int mode;
-public virtual new void Start ()
+public virtual void Start ()
 {
 	StartCoroutine("Animate");
 }
-public virtual new IEnumerator Animate ()
+public virtual IEnumerator Animate ()
 {
 	int modecount=0;
 	while (true)
@@ -58,7 +58,7 @@ public virtual new IEnumerator Animate ()
 		}
 	}
 }
-public virtual new void Main ()
+public virtual void Main ()
 {
 }
 }
