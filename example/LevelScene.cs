@@ -69,6 +69,7 @@ public static class LevelScene
         creator.TrackBomb = Prefab("TrackBomb", "trackbomb", typeof(TrackBomb1js));
         creator.DynamicWall = Prefab("DynamicWall", "dynamicwall", typeof(DynamicWalljs));
         GameObject enemyMissile = Prefab("EnemyMissile", "enemymissile", typeof(EnemyMissilejs));
+        Script<EnemyMissilejs>(enemyMissile).Explosion = decal;
         Type[] enemies = { typeof(Enemy1js), typeof(Enemy2js), typeof(Enemy3js), typeof(Enemy4js), typeof(Enemy5js), typeof(Enemy6js),
             typeof(Enemy7js), typeof(Enemy8js), typeof(Enemy9js), typeof(Enemy10js), typeof(Enemy11js) };
         for (int i = 0; i < enemies.Length; i++)

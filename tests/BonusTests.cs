@@ -67,6 +67,7 @@ public class BonusTests : GameTest
         (player.Bomb, player.TrackBomb) = (Prefab("Bomb", "bomb", typeof(Bomb1js)), Prefab("TrackBomb", "trackbomb", typeof(TrackBomb1js)));
         player.Missile = Prefab("MissileB", "missile", typeof(MissileBjs));
         Script<MissileBjs>(player.Missile).Explosion = Prefab("Explosion", "Untagged");
+        AudioClip explosion = Script<MissileBjs>(player.Missile).sndExplosion = new AudioClip("Explosion");
         Play();
         Host.Run(10, 0.1f);
         Assert.True(Count("bomb") + Count("trackbomb") > 0);
@@ -80,9 +81,14 @@ public class BonusTests : GameTest
             Host.Frame();
             Assert.Equal((shot % 5, shot == 5 ? money + 1 : money), (GS.BonusBombShoot, GS.PlayerMoney));
         }
+        Assert.Equal(5, GameObject.Find("SoundPlayer").audio.played.FindAll(clip => clip == explosion).Count);
         GS.BonusBombShoot = 1;
         player.gameObject.SendMessage("OnTriggerEnter", Tagged("T", "trackbomb").collider);
         Assert.Equal((4, 0), (player.PlayerStumble, GS.BonusBombShoot));
+        Input.Hold(0);
+        Host.Run(0.5f, 0.1f);
+        Input.Hold(0, false);
+        Assert.Single(GameObject.Find("NoStart").audio.played);
         TimeUpLoadsLevelWon(60 - 10);
     }
 
@@ -111,7 +117,17 @@ public class BonusTests : GameTest
             moves += was.Equals(bubble.transform.position) ? 0 : 1;
         }
         Assert.True(moves > 0);
-        TimeUpLoadsLevelWon(30 - 1);
+        int stars = 0;
+        for (int frame = 0; frame < 100; frame++)
+        {
+            Host.Frame(0.05f);
+            stars = Math.Max(stars, Count("star"));
+        }
+        Assert.Equal(2, stars);
+        player.gameObject.SendMessage("OnTriggerEnter", Tagged("B", "bomb").collider);
+        Host.Run(0.5f, 0.05f);
+        Assert.Single(GameObject.Find("NoStart").audio.played);
+        TimeUpLoadsLevelWon(30 - 1 - 5.5f);
     }
 
     static GameObject[] Tiles() => GameObject.FindGameObjectsWithTag("tile");

@@ -31,10 +31,21 @@ public class HazardTests : GameTest
         Host.Run(1.1f);
         Assert.Contains(GameObject.FindGameObjectsWithTag("enemy"), g => g.GetComponent(typeof(Enemy2js)) != null);
         Assert.Equal(Count("enemy"), GS.EnemiesCreated);
-        GameObject enemy = Spawn(Script<EnemyCreatorjs>(GameObject.Find("EnemyCreator")).Enemy1, Vector3.zero);
-        Host.Run(2.2f);
+        EnemyCreatorjs creator = Script<EnemyCreatorjs>(GameObject.Find("EnemyCreator"));
+        GameObject enemy = Spawn(creator.Enemy1, Vector3.zero), enemy4 = Spawn(creator.Enemy4, Vector3.zero);
+        Host.Run(0.15f);
+        float size = enemy.transform.localScale.x;
+        Assert.Equal("Enemies/Enemies/enemy42", enemy4.renderer.material.mainTexture.name);
+        Host.Run(2);
         Assert.InRange(enemy.transform.position.x, -21, -19);
+        Assert.Equal(size, enemy.transform.localScale.x, 3);
         Assert.Equal(1, Count("enemymissile"));
+        AudioSource sounds = GameObject.Find("SoundPlayer").audio;
+        int played = sounds.played.Count;
+        GameObject wall = Make("W");
+        wall.tag = "wall";
+        GameObject.FindGameObjectsWithTag("enemymissile")[0].SendMessage("OnTriggerEnter", wall.collider);
+        Assert.Equal(played + 1, sounds.played.Count);
     }
 
     [Fact]
@@ -43,8 +54,12 @@ public class HazardTests : GameTest
         StartLevel();
         Host.Run(0.5f);
         GameObject bomb = Spawn(Script<EnemyCreatorjs>(GameObject.Find("EnemyCreator")).TrackBomb, player.transform.position + new Vector3(8, 0, 6));
+        Host.Frame();
+        Assert.True(Mathf.Abs(Quaternion.LookRotation(player.transform.position - bomb.transform.position).eulerAngles.y - bomb.transform.eulerAngles.y) > 10);
         Host.Run(1);
-        Assert.Equal(10 - 3, Vector3.Distance(bomb.transform.position, player.transform.position), 1);
+        float distance = Vector3.Distance(bomb.transform.position, player.transform.position);
+        Host.Run(1);
+        Assert.Equal(distance - 3, Vector3.Distance(bomb.transform.position, player.transform.position), 1);
     }
 
     [Fact]
@@ -55,8 +70,10 @@ public class HazardTests : GameTest
         GameObject bomb = Spawn(creator.Bomb, Vector3.zero), enemy = Spawn(creator.Enemy3, Vector3.zero);
         GameObject wall = Spawn(creator.MovingWall, Vector3.zero), trap = Spawn(creator.MovingTrap1, Vector3.zero);
         Host.Run(0.2f);
+        AudioClip explosion = Script<Missilejs>(player.Missile).sndExplosion = new AudioClip("Explosion");
         foreach (GameObject target in new[] { bomb, enemy, wall, trap })
             Spawn(player.Missile, Vector3.zero).SendMessage("OnTriggerEnter", target.collider);
+        Assert.Equal(4, GameObject.Find("SoundPlayer").audio.played.FindAll(clip => clip == explosion).Count);
         Vector3 wallAt = wall.transform.position, trapAt = trap.transform.position;
         Host.Run(1);
         Assert.True(bomb == null && enemy == null && wall != null && trap != null);

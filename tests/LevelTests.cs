@@ -33,6 +33,13 @@ public class LevelTests : GameTest
         Vector3 stopped = player.transform.position;
         Host.Run(1);
         Assert.Equal(stopped, player.transform.position);
+
+        GameObject wall = Make("W");
+        wall.tag = "staticwall";
+        Touch(wall);
+        Input.Hold(0);
+        Host.Run(0.5f);
+        Assert.InRange(GameObject.Find("NoStart").audio.played.Count, 1, 2);
     }
 
     [Fact]
@@ -136,9 +143,13 @@ public class LevelTests : GameTest
 
         GS.PlayerMoney = 0;
         GS.RepairCurrent = 10;
+        SoundPlayerjs sounds = Script<SoundPlayerjs>(GameObject.Find("SoundPlayer"));
+        sounds.sndCoin0 = new AudioClip("Coin0");
+        Touch(Spawn(player.FuelPickup, Vector3.zero));
         Touch(GameObject.FindGameObjectsWithTag("repair")[0]);
         Host.Frame();
         Assert.Contains("nomoney", Speech());
+        Assert.Equal(2, sounds.audio.played.FindAll(clip => clip == sounds.sndCoin0).Count);
         Assert.Single(GameObject.FindGameObjectsWithTag("repair"));
         Assert.Equal(10, GS.RepairCurrent);
     }

@@ -68,7 +68,7 @@ public class Enemy1js : UnityEngine.MonoBehaviour
 			{
 				modecount++;
 				timecount++;
-				if (modecount < 10)
+				if (modecount < 11)
 				{
 					float newScaleX = transform.localScale.x - 0.02f;
 					UnityEngine.Vector3 scale = transform.localScale;

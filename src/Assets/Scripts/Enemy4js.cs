@@ -82,6 +82,7 @@ public class Enemy4js : MonoBehaviour
                 if (frame == 5)
                     frame = 1;
                 Texture2D T = (Texture2D)Resources.Load("Enemies/Enemies/enemy4" + frame.ToString(), typeof(Texture2D));
+                renderer.material.mainTexture = T;
                 modecount++;
                 timecount++;
                 if (modecount % 2 == 0)

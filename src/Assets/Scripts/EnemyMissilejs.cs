@@ -46,7 +46,7 @@ public class EnemyMissilejs : MonoBehaviour
 		var target = myTrigger.gameObject;
 		if (target.tag == "trap" || target.tag == "wall")
         {
-			audio.PlayOneShot(sndExplosion);
+			GameObject.Find("SoundPlayer").audio.PlayOneShot(sndExplosion);
 			var position = new Vector3();
 			position.x = target.transform.position.x;
 			position.z = target.transform.position.z;
@@ -55,7 +55,6 @@ public class EnemyMissilejs : MonoBehaviour
 			Destroy(gameObject);
 			GameObject expl = (GameObject) Instantiate (Explosion, position, Quaternion.identity);
 			Destroy (expl, 2);
-			audio.PlayOneShot(sndExplosion);
 		}
 	}
 }

@@ -34,7 +34,7 @@ public class MissileBjs : MonoBehaviour
                 GS.PlayerMoney++;
                 GS.BonusBombShoot = 0;
             }
-            this.audio.PlayOneShot(this.sndExplosion);
+            GameObject.Find("SoundPlayer").audio.PlayOneShot(this.sndExplosion);
             Vector3 vectorClone = new Vector3();
             vectorClone.x = KillObj.transform.position.x;
             vectorClone.z = KillObj.transform.position.z;
@@ -43,7 +43,6 @@ public class MissileBjs : MonoBehaviour
             GameObject exobj = UnityObject.Instantiate(this.Explosion, vectorClone, Quaternion.identity) as GameObject;
             UnityObject.Destroy(exobj, 2);
             UnityObject.Destroy(KillObj);
-            this.audio.PlayOneShot(this.sndExplosion);
         }
     }
 

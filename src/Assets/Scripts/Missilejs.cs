@@ -28,7 +28,7 @@ public class Missilejs : MonoBehaviour
         string Mytag = myTrigger.tag;
         if (Mytag.Contains("wall") || Mytag.Contains("trap") || Mytag.Contains("bomb") || Mytag.Contains("enemy"))
         {
-            this.audio.PlayOneShot(this.sndExplosion);
+            GameObject.Find("SoundPlayer").audio.PlayOneShot(this.sndExplosion);
             Vector3 vectorClone = new Vector3();
             vectorClone.x = KillObj.transform.position.x;
             vectorClone.z = KillObj.transform.position.z;
@@ -36,7 +36,6 @@ public class Missilejs : MonoBehaviour
             UnityObject.Destroy(this.gameObject);
             GameObject exobj = UnityObject.Instantiate(this.Explosion, vectorClone, Quaternion.identity) as GameObject;
             UnityObject.Destroy(exobj, 2);
-            this.audio.PlayOneShot(this.sndExplosion);
         }
         if (Mytag.Contains("movingwall"))
         {

@@ -130,7 +130,11 @@ public class PlayerForShootLeveljs : MonoBehaviour
                 this.BrakeSoundTime = 0;
                 if (this.PlayerStumble > 0)
                 {
-                    this.sndNoStart.Play();
+                    if (this.NoStartSound == 0)
+                    {
+                        this.sndNoStart.Play();
+                        this.NoStartSound = 1;
+                    }
                     return;
                 }
                 if (!(this.SpeedMultiplier > 0))

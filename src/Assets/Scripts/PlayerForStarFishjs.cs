@@ -112,7 +112,11 @@ public class PlayerForStarFishjs : MonoBehaviour
 		BrakeSoundTime = 0;
 		if (PlayerStumble > 0)
 		{
-			sndNoStart.Play();
+			if (NoStartSound == 0)
+			{
+				sndNoStart.Play();
+				NoStartSound = 1;
+			}
 		}
 		else
 		{
@@ -351,7 +355,7 @@ public class PlayerForStarFishjs : MonoBehaviour
 				loc2.z = UnityEngine.Random.Range(-18, 2);
 				loc2.y = 2;
 				GameObject C2 = ((GameObject)Instantiate(Star, loc2, Quaternion.identity));
-				Destroy(C2, UnityEngine.Random.Range(1, 2));
+				Destroy(C2, UnityEngine.Random.Range(1f, 2f));
 			}
 		}
 		

@@ -238,7 +238,10 @@ public class Playerjs : MonoBehaviour{
 			else {
 				BrakeSoundTime = 0;
 				if (PlayerStumble>0) {
-					sndNoStart.Play();
+					if (NoStartSound == 0) {
+						sndNoStart.Play();
+						NoStartSound = 1;
+					}
 					return;
 				}
 				if (! (SpeedMultiplier > 0)) 
@@ -860,7 +863,7 @@ public class Playerjs : MonoBehaviour{
 			FIjs.animate = 1;
 		}
 		else {
-			SndPlayerjs.PlayCoin1();
+			SndPlayerjs.PlayCoin0();
 			Vector3 SpeechPos = new Vector3();
 			SpeechPos.x = transform.position.x;
 			SpeechPos.z = transform.position.z + 2;

@@ -20,7 +20,7 @@ public class TrackBomb1js : MonoBehaviour
 		{
 			var target = GameObject.Find("Player").transform.position;
 			Quaternion rotation = Quaternion.LookRotation(target - transform.position);		
-			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, 5);			
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, 5 * Time.deltaTime);			
 			transform.Translate(Vector3.forward * 3 * Time.deltaTime);
 		}
 	}
