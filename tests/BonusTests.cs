@@ -5,13 +5,6 @@ using static LevelScene;
 
 public class BonusTests : GameTest
 {
-    static GameObject Tagged(string name, string tag)
-    {
-        GameObject g = Make(name);
-        g.tag = tag;
-        return g;
-    }
-
     // The bonus level's scene, the given game's object, then play.
     static T Bonus<T>(string level, string name, string difficulty = "easy1") where T : MonoBehaviour
     {

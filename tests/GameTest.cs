@@ -29,6 +29,13 @@ public abstract class GameTest : IDisposable
         return Application.loadedLevelName;
     }
 
+    protected static GameObject Tagged(string name, string tag)
+    {
+        GameObject g = LevelScene.Make(name);
+        g.tag = tag;
+        return g;
+    }
+
     protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 
     protected static GameObject Spawn(GameObject prefab, Vector3 at) => (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity);

@@ -42,9 +42,7 @@ public class HazardTests : GameTest
         Assert.Equal(1, Count("enemymissile"));
         AudioSource sounds = GameObject.Find("SoundPlayer").audio;
         int played = sounds.played.Count;
-        GameObject wall = Make("W");
-        wall.tag = "wall";
-        GameObject.FindGameObjectsWithTag("enemymissile")[0].SendMessage("OnTriggerEnter", wall.collider);
+        GameObject.FindGameObjectsWithTag("enemymissile")[0].SendMessage("OnTriggerEnter", Tagged("W", "wall").collider);
         Assert.Equal(played + 1, sounds.played.Count);
     }
 

@@ -34,9 +34,7 @@ public class LevelTests : GameTest
         Host.Run(1);
         Assert.Equal(stopped, player.transform.position);
 
-        GameObject wall = Make("W");
-        wall.tag = "staticwall";
-        Touch(wall);
+        Touch(Tagged("W", "staticwall"));
         Input.Hold(0);
         Host.Run(0.5f);
         Assert.InRange(GameObject.Find("NoStart").audio.played.Count, 1, 2);
